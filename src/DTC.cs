@@ -16,7 +16,7 @@ namespace DTCT
         /// <summary>
         /// DID容器
         /// </summary>
-        private List<StructDID> lstruDID = new List<StructDID>();
+        public List<StructDID> lstruDID = new List<StructDID>();
         /// <summary>
         /// 数据流容器
         /// </summary>
