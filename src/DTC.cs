@@ -180,7 +180,6 @@ namespace DTCT
         public int GetDataFlowLenX(string DataFlowCode)
         {
             // Numeric getters cannot return an empty string, so they use -1 instead.
-            string strDataFlowLen = string.Empty;
             foreach (StructDataFlow one in lstruDataFlow)
             {
                 if (DataFlowCode == one.strDataFlowCode)
@@ -199,7 +198,6 @@ namespace DTCT
         /// <returns></returns>
         public double GetDataFlowFactorX(string DataFlowCode)
         {
-            string strDataFlowFactor = string.Empty;
             foreach (StructDataFlow one in lstruDataFlow)
             {
                 if (DataFlowCode == one.strDataFlowCode)
@@ -220,7 +218,6 @@ namespace DTCT
         /// <returns></returns>
         public double GetDataFlowOffsetX(string DataFlowCode)
         {
-            string strDataFlowOffset = string.Empty;
             foreach (StructDataFlow one in lstruDataFlow)
             {
                 if (DataFlowCode == one.strDataFlowCode)
@@ -315,7 +312,6 @@ namespace DTCT
         /// <returns></returns>
         public int GetDIDLenX(string DIDCode)
         {
-            string strName = string.Empty;
             foreach (StructDID one in lstruDID)
             {
                 if (DIDCode == one.strDIDCode)
@@ -335,7 +331,6 @@ namespace DTCT
         /// <returns></returns>
         public int GetDIDFactorX(string DIDCode)
         {
-            string strName = string.Empty;
             foreach (StructDID one in lstruDID)
             {
                 if (DIDCode == one.strDIDCode)
@@ -353,7 +348,6 @@ namespace DTCT
         /// <returns></returns>
         public int GetDIDOffsetX(string DIDCode)
         {
-            string strName = string.Empty;
             foreach (StructDID one in lstruDID)
             {
                 if (DIDCode == one.strDIDCode)
@@ -371,7 +365,6 @@ namespace DTCT
         /// <returns></returns>
         public int GetDIDMoveX(string DIDCode)
         {
-            string strName = string.Empty;
             foreach (StructDID one in lstruDID)
             {
                 if (DIDCode == one.strDIDCode)
