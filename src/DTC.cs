@@ -121,7 +121,6 @@ namespace DTCT
         /// <returns></returns>
         public string GetDataFlowNameX(string DataFlowCode)
         {
-            string strName = string.Empty;
             // The search is linear and uses ordinal, case-sensitive string equality. "p0100" does
             // not match "P0100", and a null key matches an entry whose code is null.
             foreach (StructDataFlow one in lstruDataFlow)
@@ -133,7 +132,7 @@ namespace DTCT
             }
             // An empty string means no match, so callers cannot tell a missing code from an entry
             // whose name is empty.
-            return strName;
+            return string.Empty;
         }
 
         /// <summary>
@@ -143,7 +142,6 @@ namespace DTCT
         /// <returns></returns>
         public string GetDataFlowDescriptionX(string DataFlowCode)
         {
-            string strDataFlowDescription = string.Empty;
             foreach (StructDataFlow one in lstruDataFlow)
             {
                 if (DataFlowCode == one.strDataFlowCode)
@@ -151,7 +149,7 @@ namespace DTCT
                     return one.strDataFlowDescription;
                 }
             }
-            return strDataFlowDescription;
+            return string.Empty;
         }
 
         /// <summary>
@@ -161,7 +159,6 @@ namespace DTCT
         /// <returns></returns>
         public string GetDataFlowUnitX(string DataFlowCode)
         {
-            string strUnit = string.Empty;
             foreach (StructDataFlow one in lstruDataFlow)
             {
                 if (DataFlowCode == one.strDataFlowCode)
@@ -169,7 +166,7 @@ namespace DTCT
                     return one.strUnit;
                 }
             }
-            return strUnit;
+            return string.Empty;
         }
 
         /// <summary>
@@ -236,7 +233,6 @@ namespace DTCT
         /// <returns></returns>
         public string GetDataFlowMoveX(string DataFlowCode)
         {
-            string strDataFlowMove = string.Empty;
             foreach (StructDataFlow one in lstruDataFlow)
             {
                 if (DataFlowCode == one.strDataFlowCode)
@@ -246,7 +242,7 @@ namespace DTCT
                     return one.iMove;
                 }
             }
-            return strDataFlowMove;
+            return string.Empty;
         }
 
         // DID
@@ -258,7 +254,6 @@ namespace DTCT
         /// <returns></returns>
         public string GetDIDNameX(string DIDCode)
         {
-            string strName = string.Empty;
             foreach (StructDID one in lstruDID)
             {
                 if (DIDCode == one.strDIDCode)
@@ -266,7 +261,7 @@ namespace DTCT
                     return one.strDIDName;
                 }
             }
-            return strName;
+            return string.Empty;
         }
 
         /// <summary>
@@ -276,7 +271,6 @@ namespace DTCT
         /// <returns></returns>
         public string GetDIDDescriptionX(string DIDCode)
         {
-            string strDescription = string.Empty;
             foreach (StructDID one in lstruDID)
             {
                 if (DIDCode == one.strDIDCode)
@@ -284,7 +278,7 @@ namespace DTCT
                     return one.strDIDDescription;
                 }
             }
-            return strDescription;
+            return string.Empty;
         }
 
         /// <summary>
@@ -294,7 +288,6 @@ namespace DTCT
         /// <returns></returns>
         public string GetDIDUnitX(string DIDCode)
         {
-            string strUnit = string.Empty;
             foreach (StructDID one in lstruDID)
             {
                 if (DIDCode == one.strDIDCode)
@@ -302,7 +295,7 @@ namespace DTCT
                     return one.strUnit;
                 }
             }
-            return strUnit;
+            return string.Empty;
         }
 
         /// <summary>
@@ -386,7 +379,6 @@ namespace DTCT
         {
             // The key is matched against DTCM, the code as it appears in the data table, and the
             // result is the DTC-table code. Feed that result to GetDTCDetailsXMLFromDTCM.
-            string strCode = string.Empty;
             foreach (StructDTC one in lstruDTC)
             {
                 if (DTCM == one.strDTCM)
@@ -395,7 +387,7 @@ namespace DTCT
                 }
             }
 
-            return strCode;
+            return string.Empty;
         }
 
         /// <summary>
@@ -407,7 +399,6 @@ namespace DTCT
         {
             // Despite its name, this method matches on strDTCCode and not strDTCM. Pass the value
             // returned by GetDTCPCodeXMLFromDTCM, not a raw DTCM.
-            string strCode = string.Empty;
             foreach (StructDTC one in lstruDTC)
             {
                 // When no entry has a Description tag, a match still returns null here, not the
@@ -419,7 +410,7 @@ namespace DTCT
 
             }
 
-            return strCode;
+            return string.Empty;
         }
 
         /// <summary>
@@ -429,7 +420,6 @@ namespace DTCT
         /// <returns></returns>
         public string GetDTCNumXMLFromDTCM(string DTCM)
         {
-            string strCode = string.Empty;
             foreach (StructDTC one in lstruDTC)
             {
                 // The number is returned as the text in the 序号 tag, with no parsing, so leading
@@ -440,7 +430,7 @@ namespace DTCT
                 }
             }
 
-            return strCode;
+            return string.Empty;
         }
 
         /// <summary>
@@ -450,7 +440,6 @@ namespace DTCT
         /// <returns></returns>
         public string GetDTCSNXMLFromDTCM(string DTCM)
         {
-            string strCode = string.Empty;
             foreach (StructDTC one in lstruDTC)
             {
                 if (DTCM == one.strDTCM)
@@ -459,7 +448,7 @@ namespace DTCT
                     return one.strDTCMeaning;
                 }
             }
-            return strCode;
+            return string.Empty;
         }
     }
 }
