@@ -45,13 +45,13 @@ namespace DTCT
 
             // Each matching element gives exactly one entry, in document order. The lookups below
             // return the first match, so when codes repeat, the earlier element wins.
-            foreach (XmlNode oneDTC in xnlDTC)
+            foreach (XmlElement oneDTC in xnlDTC)
             {
                 StructDTC struOneDTC = new StructDTC();
 
                 // GetElementsByTagName searches all descendants, not just direct children, so a
                 // nested element with the same name also counts.
-                XmlNodeList xnlDTCNum = ((XmlElement)oneDTC).GetElementsByTagName("序号");
+                XmlNodeList xnlDTCNum = oneDTC.GetElementsByTagName("序号");
                 // Exactly one match is required. With none or with several, the field stays null
                 // rather than taking the first. A null field never equals a non-null key in the
                 // lookups.
@@ -66,7 +66,7 @@ namespace DTCT
                     struOneDTC.strDTCNum = strDTCNum;
                 }
 
-                XmlNodeList xnlDTCSN = ((XmlElement)oneDTC).GetElementsByTagName("DTCShortName");
+                XmlNodeList xnlDTCSN = oneDTC.GetElementsByTagName("DTCShortName");
                 if (xnlDTCSN.Count == 1)
                 {
                     string strDTCSN = xnlDTCSN[0].InnerText;
@@ -76,7 +76,7 @@ namespace DTCT
                     struOneDTC.strDTCMeaning = strDTCSN;
                 }
 
-                XmlNodeList xnlDTCDesc = ((XmlElement)oneDTC).GetElementsByTagName("Description");
+                XmlNodeList xnlDTCDesc = oneDTC.GetElementsByTagName("Description");
                 if (xnlDTCDesc.Count == 1)
                 {
                     string strDTCDesc = xnlDTCDesc[0].InnerText;
@@ -86,7 +86,7 @@ namespace DTCT
                     struOneDTC.strDTCMeaningChinese = strDTCDesc;
                 }
 
-                XmlNodeList xnlDTCCode = ((XmlElement)oneDTC).GetElementsByTagName("DTCCode");
+                XmlNodeList xnlDTCCode = oneDTC.GetElementsByTagName("DTCCode");
                 if (xnlDTCCode.Count == 1)
                 {
                     string strDTCCode = xnlDTCCode[0].InnerText;
@@ -96,7 +96,7 @@ namespace DTCT
                     struOneDTC.strDTCCode = strDTCCode;
                 }
 
-                XmlNodeList xnlDTCM= ((XmlElement)oneDTC).GetElementsByTagName("DTCM");
+                XmlNodeList xnlDTCM= oneDTC.GetElementsByTagName("DTCM");
                 if (xnlDTCM.Count == 1)
                 {
                     string strDTCM = xnlDTCM[0].InnerText;
